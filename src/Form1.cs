@@ -1190,7 +1190,8 @@ namespace E35
         {
             byte[] receiveData = new byte[10];
             string send_str = "AT+IAP\r\n";
-            if (SER_WRITE(send_str) == true)
+            // SER_WRITE logs to MSG, so it runs on the UI thread like the other updates here.
+            if ((bool)this.Invoke(new Func<bool>(() => SER_WRITE(send_str))) == true)
             {
                 MessageBox.Show("Please Wait");
                 Thread.Sleep(1000);
