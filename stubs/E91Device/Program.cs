@@ -109,10 +109,9 @@ namespace E91Device
             List<byte> line = new List<byte>();
             Stopwatch clock = Stopwatch.StartNew();
             long last = 0;
-            port.ReadTimeout = 5;
             while (true)
             {
-                int b = ReadByte();
+                int b = YmodemReceiver.ReadByte(port, 5);
                 if (b >= 0)
                 {
                     line.Add((byte)b);
@@ -129,18 +128,6 @@ namespace E91Device
                     Command(Encoding.ASCII.GetString(line.ToArray()));
                     line.Clear();
                 }
-            }
-        }
-
-        int ReadByte()
-        {
-            try
-            {
-                return port.ReadByte();
-            }
-            catch (TimeoutException)
-            {
-                return -1;
             }
         }
 
@@ -228,7 +215,6 @@ namespace E91Device
         void Upgrade()
         {
             byte[] file = new YmodemReceiver(port).Receive();
-            port.ReadTimeout = 5;
             if (file == null)
             {
                 Console.WriteLine("upgrade: no file");
