@@ -1200,6 +1200,8 @@ namespace E35
                 {
                     progressBar_Upload.Value = 0;
                     label_UploadProgress.Text = "0 %";
+                    // The port is closed below, and the button is its only record.
+                    Uart_Bt.Text = language == 0 ? "打开串口" : "Open Uart";
                 }));
                 this.serialPort1.Close();                              
                 _yModemType = YModemType.YModem_1K;
@@ -1207,7 +1209,7 @@ namespace E35
                 // to this one.
                 ymodem = new Ymodem();
                 ymodem.path = _updatePath;
-                ymodem.portName = Uart_Com.Text;
+                ymodem.portName = (string)this.Invoke(new Func<string>(() => Uart_Com.Text));
                 ymodem.baudRate = 115200;
                 // Later commands then use the shortest waits: 20 ms before reading and 20 ms for
                 // the rest of a reply.

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -8,8 +11,9 @@ using Xunit;
 namespace E35.Tests
 {
     /// <summary>
-    /// The firmware upload as FileDownloadProc runs it, against the stand-in's boot loader. The
-    /// "Please Wait" and result message boxes need a person, so the steps around them are taken here.
+    /// The firmware upload through the form's own 开始下载 button, against the stand-in's boot
+    /// loader. The file dialog needs a person, so its result is set as 打开文件 sets it; the message
+    /// boxes are answered with OK as they show, and their texts are kept.
     /// </summary>
     public class FirmwareTests
     {
@@ -26,48 +30,55 @@ namespace E35.Tests
         }
 
         /// <summary>
-        /// Sends AT+IAP when asked, then closes the form's port and uploads by YModem-1K at 115200
-        /// with the form's progress handler, pumping the form's messages until the result comes.
+        /// Clicks 开始下载 and pumps the form's messages until the upload thread ends, handing
+        /// on_progress the bar's value; returns the texts of the message boxes that showed.
         /// </summary>
-        static bool Upload(Ui ui, string path, bool iap, Action<Ymodem, int> on_progress)
+        static List<string> Upload(Ui ui, string path, Action<int> on_progress)
         {
-            ui.Configure();
-            if (iap)
+            ui.Get<TabControl>("cmd_tb").SelectedIndex = 1;
+            Application.DoEvents();
+            ui.Set("_updatePath", path);
+            ui.Set("_loadUpdateFileStatus", true);
+            List<string> boxes = new List<string>();
+            FieldInfo text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
+                .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
+            answer.Tick += (s, e) =>
             {
-                Assert.True((bool)ui.Call("SER_WRITE", "AT+IAP\r\n"));
-            }
-            Thread.Sleep(1000);
-            ui.Port.DiscardInBuffer();
-            ui.Port.Close();
-            Ymodem ymodem = new Ymodem { path = path, portName = Ui.PortName, baudRate = 115200 };
-            ymodem.NowDownloadProgressEvent += (EventHandler)ui.Handler(typeof(EventHandler), "NowDownloadProgressEvent");
-            ymodem.NowDownloadProgressEvent += (s, e) => on_progress(ymodem, (int)s);
-            int results = 0;
-            bool result = false;
-            ymodem.DownloadResultEvent += (s, e) => { results++; result = (bool)s; };
-            Thread thread = new Thread(() => ymodem.YmodemUploadFile(YModemType.YModem_1K, 0));
-            thread.Start();
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => text.DeclaringType.IsInstanceOfType(f) && f.Visible).ToArray())
+                {
+                    boxes.Add((string)text.GetValue(box));
+                    box.BeginInvoke(new Action(box.Close));
+                }
+            };
+            answer.Start();
+            ui.Click("Ymodem_Down");
+            Thread thread = (Thread)ui.Field("_fileDownloadThread");
             while (thread.IsAlive)
             {
                 Application.DoEvents();
+                on_progress(ui.Get<ProgressBar>("progressBar_Upload").Value);
                 Thread.Sleep(10);
             }
-            Application.DoEvents();
-            Assert.Equal(1, results);
-            return result;
+            answer.Dispose();
+            return boxes;
         }
 
         [Fact]
-        public void Upload_ArrivesWhole_AndBarReaches100()
+        public void Upload_ArrivesWhole_AndPortOpensAgainWithOneClick()
         {
             using (Ui ui = new Ui())
             {
+                ui.Configure();
                 string path = Firmware(3000);
                 int last = -1;
-                Assert.True(Upload(ui, path, true, (y, p) => { Assert.True(p >= last); last = p; }));
-                Assert.Equal(100, ui.Get<ProgressBar>("progressBar_Upload").Value);
+                Assert.Equal(new[] { "Please Wait", "下载成功！" }, Upload(ui, path, p => { Assert.True(p >= last); last = p; }));
                 Assert.Equal("100 %", ui.Text("label_UploadProgress"));
                 Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes(Output));
+
+                Assert.Equal("打开串口", ui.Text("Uart_Bt"));
+                ui.ClickLink("Clear");
+                ui.Configure();
             }
         }
 
@@ -76,21 +87,22 @@ namespace E35.Tests
         {
             using (Ui ui = new Ui())
             {
-                Assert.False(Upload(ui, Firmware(200000), true, (y, p) =>
+                ui.Configure();
+                bool stopped = false;
+                Assert.Equal(new[] { "Please Wait", "下载失败！" }, Upload(ui, Firmware(200000), p =>
                 {
-                    if (p > 0 && p < 100)
+                    if (p > 0 && p < 100 && !stopped)
                     {
-                        y.YmodemUploadFileStop();
+                        ui.Click("Ymodem_Down");
+                        stopped = true;
                     }
                 }));
                 Assert.InRange(ui.Get<ProgressBar>("progressBar_Upload").Value, 1, 99);
                 Thread.Sleep(500);
                 Assert.False(File.Exists(Output));
 
-                // The CAN ended the boot loader: the device takes AT+MODE=2 again. The port
-                // button still says "close" after the upload, so it takes two clicks, as for a user.
+                // The CAN ended the boot loader: the device takes AT+MODE=2 again.
                 ui.ClickLink("Clear");
-                ui.Click("Uart_Bt");
                 ui.Configure();
             }
         }
@@ -100,8 +112,10 @@ namespace E35.Tests
         {
             using (Ui ui = new Ui())
             {
+                ui.OpenPort();
+                ui.Click("Enter_Trans");
                 Stopwatch watch = Stopwatch.StartNew();
-                Assert.False(Upload(ui, Firmware(3000), false, (y, p) => { }));
+                Assert.Equal(new[] { "Please Wait", "下载失败！" }, Upload(ui, Firmware(3000), p => { }));
                 Assert.InRange(watch.Elapsed.TotalSeconds, 1, 15);
                 Assert.Equal(0, ui.Get<ProgressBar>("progressBar_Upload").Value);
             }

@@ -81,9 +81,14 @@ namespace E35.Tests
             return typeof(Form1).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, args);
         }
 
-        public Delegate Handler(Type type, string method)
+        public object Field(string name)
         {
-            return Delegate.CreateDelegate(type, Form, method);
+            return Member(name).GetValue(Form);
+        }
+
+        public void Set(string name, object value)
+        {
+            Member(name).SetValue(Form, value);
         }
 
         static FieldInfo Member(string name)
