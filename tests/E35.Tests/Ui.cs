@@ -54,7 +54,7 @@ namespace E35.Tests
 
         public SerialPort Port
         {
-            get { return (SerialPort)Member("serialPort1").GetValue(Form); }
+            get { return (SerialPort)Field("serialPort1"); }
         }
 
         /// <summary>Opens the stand-in cable's end (E91_PORT) with the port button.</summary>
